@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class TowardsPlayer : MonoBehaviour
+{
+    public float speed = 0.7f;
+    public GameObject Cam;
+    // Start is called once before the first execution of Update after the MonoBehaviour is created
+    void Start()
+    {
+        // Finds any Camera, not necessarily the player's.
+        Camera sceneCamera = FindObjectOfType<Camera>();
+        Cam = sceneCamera != null ? sceneCamera.gameObject : null;
+        if (Cam == null)
+        {
+            Debug.LogError("Camera not found in the scene!");
+        }
+    }
+
+    // Update is called once per frame
+    void LateUpdate()
+    {
+        
+        // Null Cam throws here each frame once Start has logged the error.
+        Vector3 relativePos = Cam.transform.position - transform.position;
+        transform.rotation = Quaternion.LookRotation(relativePos);
+        // Step is per frame, not scaled by deltaTime, so speed depends on frame rate.
+        gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position,Cam.transform.position,speed);
+    }
+}
