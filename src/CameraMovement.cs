@@ -14,21 +14,6 @@ public class CameraMovement : MonoBehaviour
    // Update is called once per frame
    void Update()
    {
-        // Clamps apply before this frame's movement, so the camera can overshoot a bound for one
-        // frame.
-        if(transform.position.z >370) {
-            transform.position = new Vector3 (transform.position.x, transform.position.y, 370);
-        }
-         // Allowed z range is -1990 to 370; x range is -1100 to 1140.
-         if(transform.position.z < -1990) {
-            transform.position = new Vector3 (transform.position.x, transform.position.y, -1990);
-        }
-        if(transform.position.x > 1140) {
-            transform.position = new Vector3 (1140, transform.position.y, transform.position.z);
-        }
-        if(transform.position.x < -1100) {
-            transform.position = new Vector3 (-1100, transform.position.y, transform.position.z);
-        }
         if(Input.GetKey(KeyCode.W)) {
             // Translate uses local axes, so W moves along the current yaw.
             transform.Translate(Vector3.forward * Time.deltaTime * speed);
@@ -41,6 +26,19 @@ public class CameraMovement : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.A)) {
             transform.Translate(Vector3.left * Time.deltaTime * speed);
+        }
+        if(transform.position.z >370) {
+            transform.position = new Vector3 (transform.position.x, transform.position.y, 370);
+        }
+         // Allowed z range is -1990 to 370; x range is -1100 to 1140.
+         if(transform.position.z < -1990) {
+            transform.position = new Vector3 (transform.position.x, transform.position.y, -1990);
+        }
+        if(transform.position.x > 1140) {
+            transform.position = new Vector3 (1140, transform.position.y, transform.position.z);
+        }
+        if(transform.position.x < -1100) {
+            transform.position = new Vector3 (-1100, transform.position.y, transform.position.z);
         }
         // Mouse input accumulates unbounded yaw; Euler wraps it, so 370 degrees faces like 10.
         turn.x += Input.GetAxis("Mouse X")*senstivity;
