@@ -116,7 +116,7 @@ public static class Scene
         foreach (var b in behaviours) Call(b, "Update");
         foreach (var b in behaviours) Call(b, "LateUpdate");
         Time.frameCount++;
-        foreach (var b in Components<MonoBehaviour>().Where(b => b.invokeAt <= Time.time))
+        foreach (var b in behaviours.Where(b => b.invokeAt <= Time.time))
         {
             b.invokeAt += b.invokeRate;
             Call(b, b.invoke);
