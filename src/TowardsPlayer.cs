@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TowardsPlayer : MonoBehaviour
 {
-    public float speed = 0.7f;
+    public float speed = 42;
     public GameObject Cam;
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
@@ -23,7 +23,6 @@ public class TowardsPlayer : MonoBehaviour
         // Null Cam throws here each frame once Start has logged the error.
         Vector3 relativePos = Cam.transform.position - transform.position;
         transform.rotation = Quaternion.LookRotation(relativePos);
-        // Step is per frame, not scaled by deltaTime, so speed depends on frame rate.
-        gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position,Cam.transform.position,speed);
+        gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position,Cam.transform.position,speed * Time.deltaTime);
     }
 }

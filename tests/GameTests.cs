@@ -82,8 +82,9 @@ public class GameTests
     public void MonsterFacesAndChasesThePlayer()
     {
         var monster = Monster(start + Vector3.right * 300);
+        Time.deltaTime = 1 / 30f;
         Play(2);
-        Assert.Equal($"{start + Vector3.right * 298.6f}", $"{monster.transform.position}");
+        Assert.Equal($"{start + Vector3.right * 297.2f}", $"{monster.transform.position}");
         Assert.Equal(Quaternion.LookRotation(Vector3.left), monster.transform.rotation);
         Scene.Clear();
         new GameObject("monster").AddComponent<TowardsPlayer>();

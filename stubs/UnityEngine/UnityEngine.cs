@@ -18,7 +18,7 @@ public static class Debug
 }
 public static class Time
 {
-    public static float deltaTime = 1 / 60f;
+    public static float deltaTime;
     public static int frameCount;
     public static float time => frameCount * deltaTime;
 }
@@ -108,7 +108,7 @@ public static class Scene
     public static List<GameObject> objects = new();
     static HashSet<MonoBehaviour> started = new();
     static HashSet<(Collider, Collider)> overlaps = new();
-    public static void Clear() => (objects, started, overlaps, Time.frameCount, Cursor.lockState) = (new(), new(), new(), 0, CursorLockMode.None);
+    public static void Clear() => (objects, started, overlaps, Time.frameCount, Time.deltaTime, Cursor.lockState) = (new(), new(), new(), 0, 1 / 60f, CursorLockMode.None);
     public static void Frame()
     {
         var behaviours = Components<MonoBehaviour>();
