@@ -24,6 +24,6 @@ public class RandomSpawn : MonoBehaviour
     }
     void Spawn() {
         // Integer Random.Range excludes the max, so picks index 0 to 3.
-        Instantiate(Monster,pos[Random.Range(0,pos.Length)],Quaternion.Euler(0,0,0));
+        Instantiate(Monster,pos[Random.Range(0,pos.Length)],Quaternion.identity);
     }
 }

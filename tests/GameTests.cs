@@ -19,7 +19,7 @@ public class GameTests
 
     static GameObject[] All(string name) => Scene.objects.Where(o => o.name == name).ToArray();
 
-    static GameObject Monster(Vector3 at) => Instantiate(FindObjectOfType<RandomSpawn>().Monster, at, Quaternion.Euler(0, 0, 0));
+    static GameObject Monster(Vector3 at) => Instantiate(FindObjectOfType<RandomSpawn>().Monster, at, Quaternion.identity);
 
     [Fact]
     public void WalksAlongYawAndStopsAtBounds()

@@ -44,6 +44,7 @@ public record struct Vector3(float x, float y, float z)
 public record struct Quaternion(N.Quaternion q)
 {
     const float Degree = MathF.PI / 180;
+    public static Quaternion identity => Euler(0, 0, 0);
     public static Quaternion Euler(float x, float y, float z) => new(N.Quaternion.CreateFromYawPitchRoll(y * Degree, x * Degree, z * Degree));
     public static Quaternion LookRotation(Vector3 f) => Euler(-MathF.Asin(f.y / f.magnitude) / Degree, MathF.Atan2(f.x, f.z) / Degree, 0);
     public static Vector3 operator *(Quaternion rotation, Vector3 v)
@@ -88,7 +89,7 @@ public class Component : Object { public GameObject gameObject; public Transform
 public class Transform : Component
 {
     public Vector3 position;
-    public Quaternion rotation = Quaternion.Euler(0, 0, 0);
+    public Quaternion rotation = Quaternion.identity;
     public ref Quaternion localRotation => ref rotation;
     public void Translate(Vector3 translation) => position = position + rotation * translation;
 }
